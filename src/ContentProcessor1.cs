@@ -12,7 +12,7 @@ namespace FontProcessor
     [ContentProcessor(DisplayName = "FontProcessor")]
     public class ContentProcessor1 : FontDescriptionProcessor
     {
-        private string messageFile = @"..\messages.txt";
+        private string messageFile = @"messages.txt";
 
 
         [Description("The characters in this file will be automatically added to the font.")]

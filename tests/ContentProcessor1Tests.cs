@@ -33,11 +33,13 @@ public class ContentProcessor1Tests
         Assert.Contains(messages, e.Dependencies);
     }
 
-    [Fact]
-    public void MissingMessageFileFails()
+    [Theory]
+    [InlineData("missing.txt")]
+    [InlineData(null)]
+    public void MissingMessageFileFails(string file)
     {
-        var error = Assert.ThrowsAny<System.Exception>(() => Process(Event("missing.txt")));
+        var error = Assert.ThrowsAny<System.Exception>(() => Process(Event(file)));
         var inner = Assert.IsType<FileNotFoundException>(error.InnerException);
-        Assert.Equal(Path.GetFullPath("missing.txt"), inner.FileName);
+        Assert.Equal(Path.GetFullPath(file ?? "messages.txt"), inner.FileName);
     }
 }
